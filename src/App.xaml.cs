@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ReleaseBuilder
+{
+    public partial class App : Application
+    {
+    }
+}
