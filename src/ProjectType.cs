@@ -1,0 +1,8 @@
+namespace ReleaseBuilder
+{
+    public enum ProjectType
+    {
+        Gen5TestTunnel,
+        Gen5MotorTunnel
+    }
+}
