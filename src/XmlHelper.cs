@@ -64,9 +64,7 @@ namespace ReleaseBuilder
                 float value = defaultValue;
                 try
                 {
-                    // Convert uses the current culture, so "1.5" may fail or parse differently on
-                    // machines that use a comma as decimal separator.
-                    value = System.Convert.ToSingle(valueText);
+                    value = System.Convert.ToSingle(valueText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (System.FormatException)
                 {
@@ -91,7 +89,7 @@ namespace ReleaseBuilder
                 double value = defaultValue;
                 try
                 {
-                    value = System.Convert.ToDouble(valueText);
+                    value = System.Convert.ToDouble(valueText, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (System.FormatException)
                 {
@@ -194,7 +192,7 @@ namespace ReleaseBuilder
                 T value = defaultValue;
                 try
                 {
-                    value = (T)System.Convert.ChangeType(valueText, typeof(T));
+                    value = (T)System.Convert.ChangeType(valueText, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
                 }
                 catch (System.FormatException)
                 {
