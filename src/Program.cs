@@ -17,8 +17,8 @@ namespace ReleaseBuilder
             //propagate any assemblies we have embedded as resources
             Dictionary<string, Assembly> assemblies = new Dictionary<string, Assembly>();
             Assembly executingAssembly = Assembly.GetExecutingAssembly();
-            // Only resources whose names end in ".dll" are loaded; the dictionary key is the full
-            // resource name, which the resolver below must match.
+            // Only resources whose names end in ".dll" are loaded; the dictionary key is the loaded
+            // assembly's simple name plus ".dll", which the resolver below must match.
             foreach (var name in executingAssembly.GetManifestResourceNames().Where(n => n.EndsWith(".dll")))
             {
                 using (var stream = executingAssembly.GetManifestResourceStream(name))
@@ -31,7 +31,8 @@ namespace ReleaseBuilder
                     {
                         // A resource that fails to load is skipped silently, and a duplicate name
                         // would throw inside this try and be dropped too.
-                        assemblies.Add(name, Assembly.Load(buffer));
+                        var assembly = Assembly.Load(buffer);
+                        assemblies.Add(assembly.GetName().Name + ".dll", assembly);
                     }
                     catch (Exception)
                     {
