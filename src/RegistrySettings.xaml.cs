@@ -39,8 +39,8 @@ namespace ReleaseBuilder
         /// </summary>
         void UpdateFromRegistry()
         {
-            var hive = Registry.CurrentUser.OpenSubKey("Software", false);
-            var hKey = hive.OpenSubKey("ReleaseBuilder", false);
+            using var hive = Registry.CurrentUser.OpenSubKey("Software", false);
+            using var hKey = hive.OpenSubKey("ReleaseBuilder", false);
             if (hKey == null)
                 return;
 
@@ -58,8 +58,8 @@ namespace ReleaseBuilder
         /// </summary>
         void SaveToRegistry()
         {
-            var hive = Registry.CurrentUser.OpenSubKey("Software", true);
-            var hKey = hive.CreateSubKey("ReleaseBuilder");
+            using var hive = Registry.CurrentUser.OpenSubKey("Software", true);
+            using var hKey = hive.CreateSubKey("ReleaseBuilder");
             if (hKey == null)
                 return;
 
